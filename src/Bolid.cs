@@ -11,6 +11,7 @@ public class Bolid : MonoBehaviour {
 	
 	
 	public GameObject SplineRoot;
+	public int laps;
 	private Transform[] trans;
 	int curPosition;
 	Vector3 start;
@@ -33,6 +34,8 @@ public class Bolid : MonoBehaviour {
 		// so the craft lands on end and this exact-zero distance test moves on.
 		if(Vector3.Distance(transform.position,trans[curPosition].position)==0){
 			start = trans[curPosition].position;
+			// Reaching point 0 again closes a lap; the start at point 1 is none.
+			if(curPosition == 0) laps++;
 			// Wrapping to point 0 after the last one closes the loop.
 			if(curPosition == trans.Length - 1) curPosition = 0;
 			else
