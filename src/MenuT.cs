@@ -153,8 +153,7 @@ public class MenuT : MonoBehaviour {
 					int k = Mathf.FloorToInt(mousePos.y / 100);
 					lastSelection = curSelection;
 					curSelection += k;
-					// The limit of 9 assumes trans holds at least ten entries.
-					if(curSelection > 9) curSelection = 9;
+					if(curSelection > trans.Length - 1) curSelection = trans.Length - 1;
 					if(curSelection <  0) curSelection = 0;
 					// Recomputed after clamping so the panel moves only as far as the selection
 					// actually changed.

@@ -3,7 +3,8 @@ using UnityEngine;
 public class Music : MonoBehaviour
 {
 	public AudioClip SoundClip; // playing sound file
-	private AudioSource SoundSource; // object for playing
+	// Static, so that soundOn and soundOff reach the source that plays, whichever copy is called.
+	private static AudioSource SoundSource; // object for playing
 	private AudioListener SoundListener; // audio listener
 	
 	void Awake()
@@ -11,7 +12,7 @@ public class Music : MonoBehaviour
 		// Survives scene loads. When a scene carrying another copy loads, Start destroys that copy
 		// because Game.music is already true.
 		DontDestroyOnLoad(gameObject); // dont main game object to destroy
-		SoundSource = gameObject.AddComponent("AudioSource") as AudioSource; // add sound source
+		if(!Game.music) SoundSource = gameObject.AddComponent("AudioSource") as AudioSource; // add sound source
 		SoundSource.loop = true; // setup for looping
 				
 	}

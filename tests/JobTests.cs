@@ -74,6 +74,8 @@ public class JobTests : Play {
 		ToLevel1();
 		Do("wait 2");
 		Assert.Single(Screen.Split('\n'), line => line.StartsWith("music playing, volume 1"));
+		Do("key escape", "wait 2", "click sound");
+		Assert.Contains("music playing, volume 0", Screen);
 	}
 	
 	[Fact]

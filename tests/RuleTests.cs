@@ -20,6 +20,10 @@ public class RuleTests : Play {
 		Assert.Equal(0, menuT.curSelection);
 		Do("drag -300", "wait 20");
 		Assert.Equal(0, menuT.curSelection);
+		Do("drag 1500", "wait 20", "click play", "wait 20");
+		Assert.Equal(10, menuT.curSelection);
+		Do("key down");
+		Assert.Equal(10, menuT.curSelection);
 	}
 	
 	[Fact]
@@ -44,6 +48,10 @@ public class RuleTests : Play {
 		end.GUIPoints.text = "10";
 		end.levelEnd();
 		Assert.Equal(40, Game.getHighscoreOf(0));
+		Game.curentLevel = 10;
+		end.GUIPoints.text = "400";
+		end.levelEnd();
+		Assert.True(end.score.enabled);
 	}
 	
 	[Fact]
