@@ -59,7 +59,9 @@ public class JobTests : Play {
 		ToLevel1();
 		Assert.Equal("Level 1", Application.loadedLevelName);
 		Assert.Equal(0, Game.curentLevel);
-		Do("key escape", "wait 20", "click play");
+		Do("key escape", "wait 20");
+		Assert.Equal("Menu", Application.loadedLevelName);
+		Do("click play");
 		Assert.Equal("Level 1", Application.loadedLevelName);
 	}
 	
