@@ -68,12 +68,16 @@ public class RuleTests : Play {
 	
 	[Fact]
 	public void SheavesStandOnEveryFourthPointFromTheFifthNeverTwoInALane() {
-		ToLevel1();
-		Race(1);
-		foreach(IGrouping<Transform, Cube> point in Live<Cube>().GroupBy(c => c.transform.parent)){
-			Assert.True(point.Key.position.z >= 500);
-			Assert.Equal(1, (int)point.Key.position.z / 100 % 4);
-			Assert.Equal(point.Count(), point.Select(c => c.transform.localPosition.x).Distinct().Count());
+		// Sheaves drawn into one lane would overlap and crash into each other at once.
+		for(int load = 0; load < 5; load++){
+			Application.LoadLevel("Level 1");
+			Race(2);
+			Assert.Null(GameObject.Find("crash"));
+			foreach(IGrouping<Transform, Cube> point in Live<Cube>().GroupBy(c => c.transform.parent)){
+				Assert.True(point.Key.position.z >= 500);
+				Assert.Equal(1, (int)point.Key.position.z / 100 % 4);
+				Assert.Equal(point.Count(), point.Select(c => c.transform.localPosition.x).Distinct().Count());
+			}
 		}
 	}
 }
