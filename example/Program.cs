@@ -9,12 +9,16 @@ using UnityEngine;
 
 public static class Program {
 	
+	private static bool loaded;
+	
 	public static void Main() {
 		Start();
 		Console.Write(Screen());
 		string line;
 		while((line = Console.ReadLine()) != null && line.Trim() != "quit"){
 			Command(line);
+			// A scene that has just loaded shows once its scripts have started.
+			if(loaded) Run(1);
 			Console.Write(Screen());
 		}
 	}
@@ -66,7 +70,9 @@ public static class Program {
 	static void Run(int frames) {
 		Stopwatch clock = Stopwatch.StartNew();
 		for(int i = 1; i <= frames; i++){
+			string scene = Application.loadedLevelName;
 			Application.Frame();
+			loaded = scene != Application.loadedLevelName;
 			long ahead = i * 1000L / 60 - clock.ElapsedMilliseconds;
 			if(ahead > 0) Thread.Sleep((int)ahead);
 		}
