@@ -89,7 +89,7 @@ public static class Program {
 		return s.ToString();
 	}
 	
-	static T[] Live<T>() {
+	public static T[] Live<T>() {
 		return UnityEngine.Object.FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
 	}
 }

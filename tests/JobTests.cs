@@ -92,7 +92,7 @@ public class JobTests : Play {
 		Transform camera = Find<Camera>("Camera").transform;
 		Assert.InRange(camera.position.x, -26, -24);
 		Assert.True(camera.position.z > 300);
-		float[] flames = Live<ParticleEmitter>().Select(p => p.maxEmission).ToArray();
+		float[] flames = Program.Live<ParticleEmitter>().Select(p => p.maxEmission).ToArray();
 		Assert.Equal(3, flames.Count(f => f == flames[0]));
 		Assert.True(flames[0] > 1000);
 	}
@@ -101,7 +101,7 @@ public class JobTests : Play {
 	public void HittingASheafDestroysItLeavesACrashAndCostsPoints() {
 		ToLevel1();
 		Race(1);
-		Cube sheaf = Live<Cube>().Where(c => c.transform.position.z >= 1300).OrderBy(c => c.transform.position.z).First();
+		Cube sheaf = Program.Live<Cube>().Where(c => c.transform.position.z >= 1300).OrderBy(c => c.transform.position.z).First();
 		float z = sheaf.transform.position.z;
 		int lane = (int)Math.Round((sheaf.transform.position.x + 75) / 50);
 		BolidControl craft = Find<BolidControl>("Craft");
@@ -116,8 +116,8 @@ public class JobTests : Play {
 		while(body.position.z < z + 40) Race(1);
 		Race(1);
 		Assert.True(int.Parse(points.text) < before);
-		Assert.DoesNotContain(sheaf, Live<Cube>());
-		Assert.DoesNotContain(sheaf.rope1.transform, Live<Transform>());
+		Assert.DoesNotContain(sheaf, Program.Live<Cube>());
+		Assert.DoesNotContain(sheaf.rope1.transform, Program.Live<Transform>());
 		Assert.NotNull(GameObject.Find("crash"));
 	}
 	

@@ -1,4 +1,3 @@
-using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -40,9 +39,5 @@ public abstract class Play {
 	
 	protected static T Find<T>(string name) where T : Component {
 		return (T)GameObject.Find(name).GetComponent(typeof(T).Name);
-	}
-	
-	protected static T[] Live<T>() {
-		return Object.FindObjectsOfType(typeof(T)).Cast<T>().ToArray();
 	}
 }

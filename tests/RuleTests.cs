@@ -73,7 +73,7 @@ public class RuleTests : Play {
 			Application.LoadLevel("Level 1");
 			Race(2);
 			Assert.Null(GameObject.Find("crash"));
-			foreach(IGrouping<Transform, Cube> point in Live<Cube>().GroupBy(c => c.transform.parent)){
+			foreach(IGrouping<Transform, Cube> point in Program.Live<Cube>().GroupBy(c => c.transform.parent)){
 				Assert.True(point.Key.position.z >= 500);
 				Assert.Equal(1, (int)point.Key.position.z / 100 % 4);
 				Assert.Equal(point.Count(), point.Select(c => c.transform.localPosition.x).Distinct().Count());
