@@ -31,8 +31,8 @@ public class Bolid : MonoBehaviour {
 	
 	void Update () {
 		// Each segment takes 11 frames. i runs 0 to 10, and at i = 10 SmoothStep gives exactly 1,
-		// so the craft lands on end and this exact-zero distance test moves on.
-		if(Vector3.Distance(transform.position,trans[curPosition].position)==0){
+		// so the craft lands on end, up to float rounding in Lerp, and this near-zero distance test moves on.
+		if(Vector3.Distance(transform.position,trans[curPosition].position) < 0.01f){
 			start = trans[curPosition].position;
 			// Reaching point 0 again closes a lap; the start at point 1 is none.
 			if(curPosition == 0) laps++;

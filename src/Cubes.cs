@@ -92,7 +92,7 @@ public class Cubes : MonoBehaviour {
 				o2.name = "cube1";
 				o2.transform.position = o1.transform.position;
 				o2.transform.parent = o1.transform;
-				o2.transform.localRotation = new Quaternion(0,0,0,0);
+				o2.transform.localRotation = Quaternion.identity;
 				// x and the 7.5 height are in o1's frame, so obstacles sit across the track
 				// whichever way it turns.
 				o2.transform.localPosition = new Vector3(x,7.5f,0);				
@@ -101,7 +101,7 @@ public class Cubes : MonoBehaviour {
 					o3.name = "cube2";
 					o3.transform.position = o1.transform.position;
 					o3.transform.parent = o1.transform;
-					o3.transform.localRotation = new Quaternion(0,0,0,0);
+					o3.transform.localRotation = Quaternion.identity;
 					o3.transform.localPosition = new Vector3(x2,7.5f,0);
 				}
 				

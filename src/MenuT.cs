@@ -107,8 +107,11 @@ public class MenuT : MonoBehaviour {
 			
 			System.DateTime now = System.DateTime.Now; // get time now. Time here is a really important thing if some is going wrong just try to play whith this time
 			// 2,500,000 ticks of 100 ns is 0.25 s, so a held key moves at most one entry per
-			// quarter second. Only key steps reset the timer, but mouse input inside this block
-			// waits for it too.
+			// quarter second. Only key steps reset the timer, but a mouse release inside this block
+			// waits for it too; the press is recorded at once, so the release measures from it.
+			if(Input.GetMouseButtonDown(0)){ // a simple mouse control
+				mousePos = Input.mousePosition;
+			}
 			if(now.Ticks - time > 2500000L){
 				if(Input.GetKey("s") || Input.GetKey(KeyCode.DownArrow)){ // if 's' or down arrow is pressed
 					if(curSelection < trans.Length - 1){ // if current is less then transform length
@@ -142,15 +145,11 @@ public class MenuT : MonoBehaviour {
 					}
 				}
 				
-				if(Input.GetMouseButtonDown(0)){ // a simple mouse control
-					mousePos = Input.mousePosition;
-				}
-				
 				if(Input.GetMouseButtonUp(0)){
 					mousePos = Input.mousePosition - mousePos;
-					// Each 100 pixels of vertical drag is one entry. Floor rounds down, so +250
-					// gives 2, +30 gives 0 and -30 gives -1.
-					int k = Mathf.FloorToInt(mousePos.y / 100);
+					// Each 100 pixels of vertical drag is one entry. The cast rounds toward zero, so
+					// +250 gives 2, +30 and -30 give 0 and -250 gives -2.
+					int k = (int)(mousePos.y / 100);
 					lastSelection = curSelection;
 					curSelection += k;
 					if(curSelection > trans.Length - 1) curSelection = trans.Length - 1;

@@ -49,6 +49,8 @@ public class JobTests : Play {
 		Assert.Contains("text Laps: 3", Screen);
 		Do("drag -100", "wait 20");
 		Assert.Contains("text Max Score: 200", Screen);
+		Do("drag -2", "wait 20");
+		Assert.Contains("text Max Score: 200", Screen);
 		Do("key escape", "wait 25");
 		Assert.Contains("camera Main Camera at (0.0, 0.0, 0.0)", Screen);
 		Assert.DoesNotContain("Max Score", Screen);

@@ -52,7 +52,7 @@ namespace UnityEngine {
 	}
 	
 	public struct Quaternion {
-		internal static readonly Quaternion identity = new Quaternion(N.Quaternion.Identity);
+		public static readonly Quaternion identity = new Quaternion(N.Quaternion.Identity);
 		internal N.Quaternion q;
 		
 		public Quaternion(float x, float y, float z, float w) : this(new N.Quaternion(x, y, z, w)) {
