@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// One test a job, J1 to J8 of the design.
+/// One test a job.
 /// </summary>
 public class JobTests : Play {
 	
