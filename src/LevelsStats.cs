@@ -8,10 +8,10 @@ public class LevelsStats{
 	
 	//create a level
 	//set the necessary statistics
-	public LevelsStats(int highscore, int max, int played, bool locked){
+	public LevelsStats(int highscore, int max, int laps, bool locked){
 		this.highscore = highscore;
 		this.max = max;
-		this.laps = played;
+		this.laps = laps;
 		this.locked = locked;
 	}
 	
