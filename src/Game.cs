@@ -44,7 +44,7 @@ class Game : MonoBehaviour {
 	/// lvl must lie in 0..LEVELS-1.
 	/// </summary>
 	public static int getHighscoreOf(int lvl){
-		return Levels[lvl].getHighsocre();
+		return Levels[lvl].getHighscore();
 	}
 	
 	public static int getMaxOf(int lvl){
@@ -58,7 +58,7 @@ class Game : MonoBehaviour {
 		Levels[lvl].updateHS(hs);
 	}
 	
-	public static void unloc(int lvl){
+	public static void unlock(int lvl){
 		Levels[lvl].unlock();
 	}
 	

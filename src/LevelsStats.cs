@@ -15,7 +15,7 @@ public class LevelsStats{
 		this.locked = locked;
 	}
 	
-	public int getHighsocre(){
+	public int getHighscore(){
 		return highscore;
 	}
 	

@@ -37,7 +37,7 @@ public class OnEndLevel : MonoBehaviour {
 		highscore.text += "" + Game.getHighscoreOf(Game.curentLevel);
 		// Unlock threshold is 80% of max with integer division: max 250 needs 200, and max 99
 		// needs 79. The last level has no next one to unlock.
-		if(int.Parse(GUIPoints.text) >= (Game.getMaxOf(Game.curentLevel) * 80 / 100) && Game.curentLevel < Game.levelsNumber() - 1) Game.unloc(Game.curentLevel + 1);
+		if(int.Parse(GUIPoints.text) >= (Game.getMaxOf(Game.curentLevel) * 80 / 100) && Game.curentLevel < Game.levelsNumber() - 1) Game.unlock(Game.curentLevel + 1);
 		score.enabled = true;
 		max.enabled = true;
 		highscore.enabled = true;
