@@ -23,7 +23,7 @@ public class Menu : MonoBehaviour {
 	public int curSelection;
 	private int lastSelection;
 	private bool isActive;
-	private bool e;
+	private bool confirmed;
 	public GUITexture soundButton;
 	public GUIText soundText;
 	
@@ -45,7 +45,7 @@ public class Menu : MonoBehaviour {
 		lastEndPoint = new Vector3(45,30,275);
 		curentEndPoint = new Vector3(75,-20,350);
 		endRotation = transform.rotation;
-		e = false;
+		confirmed = false;
 		click = false;
 		soundButton.enabled = true;
 		soundText.enabled=true;
@@ -85,7 +85,7 @@ public class Menu : MonoBehaviour {
 				if(Input.GetKey(KeyCode.Return) || click){
 					click = false;
 					smooth = 0;
-					e = true;
+					confirmed = true;
 					soundText.enabled=false;
 					soundButton.enabled = false;
 					if(curSelection == 1){
@@ -111,11 +111,11 @@ public class Menu : MonoBehaviour {
 			}
 			// These checks run before the increment below, so the handoff happens on the frame
 			// after smooth reaches 1.
-			if(smooth >=1 && e && curSelection == 1){
+			if(smooth >=1 && confirmed && curSelection == 1){
 				isActive = false;
 				menut.setActive();
 			}
-			if(smooth >=1 && e && curSelection == 0){
+			if(smooth >=1 && confirmed && curSelection == 0){
 				isActive = false;
 				credits.setActive();
 			}
@@ -123,7 +123,7 @@ public class Menu : MonoBehaviour {
 			if(smooth<1){
 				smooth+=0.075f;
 			}
-			if(e){
+			if(confirmed){
 				transform.localPosition = Vector3.Lerp(transform.localPosition, end, smooth);
 				transform.rotation = Quaternion.Slerp(transform.rotation, endRotation, smooth);
 			}
@@ -171,7 +171,7 @@ public class Menu : MonoBehaviour {
 	public void setActive(){
 		Start();
 		isActive = true;
-		e = false;
+		confirmed = false;
 	}
 	
 	public void setCurent(int newCurent){

@@ -36,7 +36,7 @@ public class MenuT : MonoBehaviour {
 	private Quaternion cameraRotationOnBack;
 	
 	private bool isActive = false;
-	private bool e = false;
+	private bool goingBack = false;
 	 
 	public int curSelection;
 	public int lastSelection;
@@ -85,7 +85,7 @@ public class MenuT : MonoBehaviour {
 		// re-enabled right after.
 		Start(); // restart all parameters
 		isActive = true; // set menu to be active
-		e = false; // smooth animation is disabled
+		goingBack = false; // smooth animation is disabled
 		wayCamera.enabled = true; // to enable gui and camera of this
 		
 		
@@ -176,21 +176,21 @@ public class MenuT : MonoBehaviour {
 			trans[lastSelection].localPosition = Vector3.Lerp(trans[lastSelection].localPosition, lastEndPoint, smooth);
 			trans[curSelection].localPosition = Vector3.Lerp(trans[curSelection].localPosition, curentEndPoint, smooth);
 			
-			if(e){ // if back is pressed and false. we are going to play animation to get main camera back
+			if(goingBack){ // if back is pressed and false. we are going to play animation to get main camera back
 				mainCamera.transform.localPosition = Vector3.Lerp(mainCamera.transform.localPosition, cameraOnBack, smooth);
 				mainCamera.transform.rotation = Quaternion.Slerp(mainCamera.transform.rotation, cameraRotationOnBack, smooth);
 			}
 				
 			
-			if(smooth < 1 && !e)
+			if(smooth < 1 && !goingBack)
 				smooth += 0.1f;
 			
-			if(smooth < 1 && e)
+			if(smooth < 1 && goingBack)
 				smooth += 0.05f;
 			
 			
 			// Runs once, because clearing isActive stops further Updates from reaching here.
-			if(smooth >=1 && e){ // setup for the main camera
+			if(smooth >=1 && goingBack){ // setup for the main camera
 				isActive = false;
 				menu.setActive();
 				trans[curSelection].localPosition = trans[curSelection].localPosition + new Vector3(POW,0,0);
@@ -208,7 +208,7 @@ public class MenuT : MonoBehaviour {
 			// smooth is reset to restart the easing.
 			if(Input.GetKey("escape")){ // if escape is pressed then back
 				Game.back = false;
-				e = true;
+				goingBack = true;
 				cameraRotationOnBack = Quaternion.LookRotation (new Vector3(-190,0,POW*10));
 				cameraOnBack = new Vector3(0, 0, 0);
 				wayCamera.enabled = false;
