@@ -16,7 +16,7 @@ public class Bolid : MonoBehaviour {
 	int curPosition;
 	Vector3 start;
 	Vector3 end;
-	int i;
+	int step;
 	
 	// Use this for initialization
 	void Start () {
@@ -26,11 +26,11 @@ public class Bolid : MonoBehaviour {
 		curPosition = 1;
 		start = trans[0].position;
 		end = trans[1].position;
-		i = 0;
+		step = 0;
 	}
 	
 	void Update () {
-		// Each segment takes 11 frames. i runs 0 to 10, and at i = 10 SmoothStep gives exactly 1,
+		// Each segment takes 11 frames. step runs 0 to 10, and at step 10 SmoothStep gives exactly 1,
 		// so the craft lands on end, up to float rounding in Lerp, and this near-zero distance test moves on.
 		if(Vector3.Distance(transform.position,trans[curPosition].position) < 0.01f){
 			start = trans[curPosition].position;
@@ -42,9 +42,9 @@ public class Bolid : MonoBehaviour {
 				curPosition++;
 			end = trans[curPosition].position;
 		}
-		if(i > 10) i = 0;
-		float smooth = Mathf.SmoothStep(0,1,0.1f * i);
-		i++;
+		if(step > 10) step = 0;
+		float smooth = Mathf.SmoothStep(0,1,0.1f * step);
+		step++;
 		transform.localPosition = Vector3.Lerp(start, end, smooth);
 	}
 	

@@ -16,14 +16,14 @@ public class Cubes : MonoBehaviour {
 	private Transform[] trans;
 	private MeshFilter snopekMesh;
 	private MeshFilter meshF;
-	int l;
+	int pointCount;
 	public int d=4;
 	
 	// Use this for initialization
 	void Start () {
 		trans = GetTransforms();
 		CreateCubes();
-		l=0;
+		pointCount=0;
 	}
 	
 	void Update () {
@@ -78,8 +78,8 @@ public class Cubes : MonoBehaviour {
 					}
 				}
 				GameObject o1 = new GameObject();
-				o1.name = "point"+l;
-				l++;
+				o1.name = "point"+pointCount;
+				pointCount++;
 				o1.transform.position = trans[i].position;
 				// The point faces the one before it. Since i ≥ 5, i-1 is always valid. The last
 				// point faces point 0 instead.
