@@ -6,7 +6,7 @@ public static class Scenes {
 	
 	public static void Register() {
 		Application.scenes["Menu"] = BuildMenu;
-		for(int i = 1; i <= 11; i++) Application.scenes["Level " + i] = BuildLevel;
+		for(int i = 1; i <= Game.levelsNumber(); i++) Application.scenes["Level " + i] = BuildLevel;
 	}
 	
 	static GameObject Make(string name, GameObject parent = null) {
@@ -41,7 +41,7 @@ public static class Scenes {
 		}
 		
 		MenuT menuT = Make<MenuT>("Levels");
-		for(int i = 0; i < 11; i++) Make("level " + (i + 1).ToString("00"), menuT.gameObject).transform.localPosition = new Vector3(500, -50 * i, 0);
+		for(int i = 0; i < Game.levelsNumber(); i++) Make("level " + (i + 1).ToString("00"), menuT.gameObject).transform.localPosition = new Vector3(500, -50 * i, 0);
 		menuT.wayCamera = Make<Camera>("Way Camera");
 		menuT.mainCamera = mainCamera;
 		menuT.HighscoreGUItext = Text("Highscore", "").gameObject;
