@@ -185,11 +185,11 @@ namespace UnityEngine {
 			copy.transform.localScale = transform.localScale;
 			foreach(Component c in components) {
 				if(c == transform) continue;
-				Component k = c.Clone();
-				k.go = copy;
-				copy.components.Add(k);
-				copies[c] = k;
-				cloned.Add(k);
+				Component clone = c.Clone();
+				clone.go = copy;
+				copy.components.Add(clone);
+				copies[c] = clone;
+				cloned.Add(clone);
 			}
 			foreach(Transform child in transform.children) child.gameObject.Copy(copies, cloned).transform.Attach(copy.transform);
 			return copy;
